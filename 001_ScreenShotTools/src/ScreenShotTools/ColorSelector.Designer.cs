@@ -1,0 +1,360 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Data;
+using System.Windows.Forms;
+
+namespace ScreenShotTools
+{
+    partial class ColorSelector
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.pnlPenBrushes = new System.Windows.Forms.Panel();
+            this.pnlFontSizeColor = new System.Windows.Forms.Panel();
+            this.pbPenBrushes = new System.Windows.Forms.PictureBox();
+            this.cmbFontSize = new System.Windows.Forms.ComboBox();
+            this.pnlFontAttribute = new System.Windows.Forms.Panel();
+            this.pbPenWidth1 = new ScreenShotTools.WidthButton();
+            this.pbPenWidth2 = new ScreenShotTools.WidthButton();
+            this.pbPenWidth3 = new ScreenShotTools.WidthButton();
+            this.pbxNowFontColor = new BorderedControl();
+            this.pbxColorMagenta = new ColorBox();
+            this.pbxColorGreen = new ColorBox();
+            this.pbxColorYellow = new ColorBox();
+            this.pbxColorWhite = new ColorBox();
+            this.pbxColorGray = new ColorBox();
+            this.pbxColorMaroon = new ColorBox();
+            this.pbxColorForestGreen = new ColorBox();
+            this.pbxColorBlack = new ColorBox();
+            this.pbxColorOlive = new ColorBox();
+            this.pbxColorRed = new ColorBox();
+            this.pbxColorPurple = new ColorBox();
+            this.pbxColorLightGray = new ColorBox();
+            this.pbxColorBlue = new ColorBox();
+            this.pbxColorDarkBlue = new ColorBox();
+            this.pnlPenBrushes.SuspendLayout();
+            this.pnlFontSizeColor.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).BeginInit();
+            this.pnlFontAttribute.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlPenBrushes
+            // 
+            this.pnlPenBrushes.Controls.Add(this.pbxNowFontColor);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorMagenta);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorGreen);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorYellow);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorWhite);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorGray);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorMaroon);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorForestGreen);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorBlack);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorOlive);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorRed);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorPurple);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorLightGray);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorBlue);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorDarkBlue);
+            this.pnlPenBrushes.Location = new System.Drawing.Point(81, 1);
+            this.pnlPenBrushes.Name = "pnlColorSetting";
+            this.pnlPenBrushes.Size = new System.Drawing.Size(158, 35);
+            this.pnlPenBrushes.TabIndex = 0;
+            // 
+            // pnlFontSizeColor
+            // 
+            this.pnlFontSizeColor.Controls.Add(this.pbPenBrushes);
+            this.pnlFontSizeColor.Controls.Add(this.cmbFontSize);
+            this.pnlFontSizeColor.Location = new System.Drawing.Point(1, 1);
+            this.pnlFontSizeColor.Name = StringResources.GetString(1140441534);
+            this.pnlFontSizeColor.Size = new System.Drawing.Size(79, 35);
+            this.pnlFontSizeColor.TabIndex = 1;
+            // 
+            // pbPenBrushes
+            // 
+            this.pbPenBrushes.Image = ImageResources.GetFontSizeImage();
+            this.pbPenBrushes.Location = new System.Drawing.Point(2, 8);
+            this.pbPenBrushes.Name = StringResources.GetString(1140441486);
+            this.pbPenBrushes.Size = new System.Drawing.Size(17, 17);
+            this.pbPenBrushes.TabIndex = 2;
+            this.pbPenBrushes.TabStop = false;
+            // 
+            // cmbFontSize
+            // 
+            this.cmbFontSize.FormattingEnabled = true;
+            this.cmbFontSize.Items.AddRange(new object[] {
+            StringResources.GetString(1140441500),
+            StringResources.GetString(1140441700),
+            StringResources.GetString(1140441708),
+            StringResources.GetString(1140441717),
+            StringResources.GetString(1140441666),
+            StringResources.GetString(1140441675),
+            StringResources.GetString(1140441680),
+            StringResources.GetString(1140441689),
+            StringResources.GetString(1140441638),
+            StringResources.GetString(1140441647),
+            StringResources.GetString(1140441652)});
+            this.cmbFontSize.Location = new System.Drawing.Point(22, 7);
+            this.cmbFontSize.Name = StringResources.GetString(1140441661);
+            this.cmbFontSize.Size = new System.Drawing.Size(53, 20);
+            this.cmbFontSize.TabIndex = 0;
+            // 
+            // pnlFontAttribute
+            // 
+            this.pnlFontAttribute.Controls.Add(this.pbPenWidth1);
+            this.pnlFontAttribute.Controls.Add(this.pbPenWidth2);
+            this.pnlFontAttribute.Controls.Add(this.pbPenWidth3);
+            this.pnlFontAttribute.Location = new System.Drawing.Point(241, 1);
+            this.pnlFontAttribute.Name = "pnlFontAttribute";
+            this.pnlFontAttribute.Size = new System.Drawing.Size(79, 35);
+            this.pnlFontAttribute.TabIndex = 2;
+            //visible屏蔽该面板
+            this.pnlFontAttribute.Visible = false;
+            // 
+            // pbPenWidth1
+            // 
+            this.pbPenWidth1.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
+            this.pbPenWidth1.Location = new System.Drawing.Point(52, 6);
+            this.pbPenWidth1.Name = "pbPenWidth1";
+            this.pbPenWidth1.SetAddWidth(7);
+            this.pbPenWidth1.Size = new System.Drawing.Size(24, 24);
+            this.pbPenWidth1.TabIndex = 2;
+            this.pbPenWidth1.Text = "pbPenWidth1";
+            // 
+            // pbPenWidth2
+            // 
+            this.pbPenWidth2.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
+            this.pbPenWidth2.Location = new System.Drawing.Point(27, 6);
+            this.pbPenWidth2.Name = "pbPenWidth2";
+            this.pbPenWidth2.SetAddWidth(4);
+            this.pbPenWidth2.Size = new System.Drawing.Size(24, 24);
+            this.pbPenWidth2.TabIndex = 1;
+            this.pbPenWidth2.Text = "pbPenWidth2";
+            // 
+            // pbPenWidth3
+            // 
+            this.pbPenWidth3.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
+            this.pbPenWidth3.Location = new System.Drawing.Point(2, 6);
+            this.pbPenWidth3.Name = "pbPenWidth3";
+            this.pbPenWidth3.SetAddWidth(1);
+            this.pbPenWidth3.Size = new System.Drawing.Size(24, 24);
+            this.pbPenWidth3.TabIndex = 0;
+            this.pbPenWidth3.Text = "pbPenWidth3";
+            // 
+            // pbxNowFontColor
+            // 
+            this.pbxNowFontColor.BackColor = System.Drawing.Color.Red;
+            this.pbxNowFontColor.Location = new System.Drawing.Point(2, 1);
+            this.pbxNowFontColor.Name = "pbxNowFontColor";
+            this.pbxNowFontColor.Size = new System.Drawing.Size(32, 32);
+            this.pbxNowFontColor.TabIndex = 14;
+            this.pbxNowFontColor.Text = "pictureBox16";
+            // 
+            // pbxColorMagenta
+            // 
+            this.pbxColorMagenta.BackColor = System.Drawing.Color.Magenta;
+            this.pbxColorMagenta.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorMagenta.Location = new System.Drawing.Point(139, 17);
+            this.pbxColorMagenta.Name = "pbxColorMagenta";
+            this.pbxColorMagenta.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorMagenta.TabIndex = 13;
+            this.pbxColorMagenta.Text = "pbxColorMagenta";
+            // 
+            // pbxColorGreen
+            // 
+            this.pbxColorGreen.BackColor = System.Drawing.Color.Lime;
+            this.pbxColorGreen.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorGreen.Location = new System.Drawing.Point(105, 17);
+            this.pbxColorGreen.Name = "pbxColorGreen";
+            this.pbxColorGreen.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorGreen.TabIndex = 12;
+            this.pbxColorGreen.Text = "pbxColorGreen";
+            // 
+            // pbxColorYellow
+            // 
+            this.pbxColorYellow.BackColor = System.Drawing.Color.Yellow;
+            this.pbxColorYellow.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorYellow.Location = new System.Drawing.Point(88, 17);
+            this.pbxColorYellow.Name = "pbxColorYellow";
+            this.pbxColorYellow.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorYellow.TabIndex = 11;
+            this.pbxColorYellow.Text = "pbxColorYellow";
+            // 
+            // pbxColorWhite
+            // 
+            this.pbxColorWhite.BackColor = System.Drawing.Color.Blue;
+            this.pbxColorWhite.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorWhite.Location = new System.Drawing.Point(122, 17);
+            this.pbxColorWhite.Name = "pbxColorWhite";
+            this.pbxColorWhite.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorWhite.TabIndex = 10;
+            this.pbxColorWhite.Text = "pbxColorWhite";
+            // 
+            // pbxColorGray
+            // 
+            this.pbxColorGray.BackColor = System.Drawing.Color.Olive;
+            this.pbxColorGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorGray.Location = new System.Drawing.Point(88, 0);
+            this.pbxColorGray.Name = "pbxColorGray";
+            this.pbxColorGray.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorGray.TabIndex = 9;
+            this.pbxColorGray.Text = "pbxColorGray";
+            // 
+            // pbxColorMaroon
+            // 
+            this.pbxColorMaroon.BackColor = System.Drawing.Color.Maroon;
+            this.pbxColorMaroon.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorMaroon.Location = new System.Drawing.Point(71, 0);
+            this.pbxColorMaroon.Name = "pbxColorMaroon";
+            this.pbxColorMaroon.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorMaroon.TabIndex = 8;
+            this.pbxColorMaroon.Text = "pbxColorMaroon";
+            // 
+            // pbxColorForestGreen
+            // 
+            this.pbxColorForestGreen.BackColor = System.Drawing.Color.DarkBlue;
+            this.pbxColorForestGreen.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorForestGreen.Location = new System.Drawing.Point(122, 0);
+            this.pbxColorForestGreen.Name = "pbxColorForestGreen";
+            this.pbxColorForestGreen.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorForestGreen.TabIndex = 7;
+            this.pbxColorForestGreen.Text = "pbxColorForestGreen";
+            // 
+            // pbxColorBlack
+            // 
+            this.pbxColorBlack.BackColor = System.Drawing.Color.White;
+            this.pbxColorBlack.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorBlack.Location = new System.Drawing.Point(37, 17);
+            this.pbxColorBlack.Name = "pbxColorBlack";
+            this.pbxColorBlack.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorBlack.TabIndex = 6;
+            this.pbxColorBlack.Text = "pbxColorBlack";
+            // 
+            // pbxColorOlive
+            // 
+            this.pbxColorOlive.BackColor = System.Drawing.Color.ForestGreen;
+            this.pbxColorOlive.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorOlive.Location = new System.Drawing.Point(105, 0);
+            this.pbxColorOlive.Name = "pbxColorOlive";
+            this.pbxColorOlive.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorOlive.TabIndex = 5;
+            this.pbxColorOlive.Text = "pbxColorOlive";
+            // 
+            // pbxColorRed
+            // 
+            this.pbxColorRed.BackColor = System.Drawing.Color.LightGray;
+            this.pbxColorRed.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorRed.Location = new System.Drawing.Point(54, 17);
+            this.pbxColorRed.Name = "pbxColorRed";
+            this.pbxColorRed.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorRed.TabIndex = 4;
+            this.pbxColorRed.Text = "pbxColorRed";
+            // 
+            // pbxColorPurple
+            // 
+            this.pbxColorPurple.BackColor = System.Drawing.Color.Purple;
+            this.pbxColorPurple.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorPurple.Location = new System.Drawing.Point(139, 0);
+            this.pbxColorPurple.Name = "pbxColorPurple";
+            this.pbxColorPurple.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorPurple.TabIndex = 3;
+            this.pbxColorPurple.Text = "pbxColorPurple";
+            // 
+            // pbxColorLightGray
+            // 
+            this.pbxColorLightGray.BackColor = System.Drawing.Color.Red;
+            this.pbxColorLightGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorLightGray.Location = new System.Drawing.Point(71, 17);
+            this.pbxColorLightGray.Name = "pbxColorLightGray";
+            this.pbxColorLightGray.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorLightGray.TabIndex = 2;
+            this.pbxColorLightGray.Text = "pbxColorLightGray";
+            // 
+            // pbxColorBlue
+            // 
+            this.pbxColorBlue.BackColor = System.Drawing.Color.Gray;
+            this.pbxColorBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorBlue.Location = new System.Drawing.Point(54, 0);
+            this.pbxColorBlue.Name = "pbxColorBlue";
+            this.pbxColorBlue.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorBlue.TabIndex = 1;
+            this.pbxColorBlue.Text = "pbxColorBlue";
+            // 
+            // pbxColorDarkBlue
+            // 
+            this.pbxColorDarkBlue.BackColor = System.Drawing.Color.Black;
+            this.pbxColorDarkBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorDarkBlue.Location = new System.Drawing.Point(37, 0);
+            this.pbxColorDarkBlue.Name = "pbxColorDarkBlue";
+            this.pbxColorDarkBlue.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorDarkBlue.TabIndex = 0;
+            this.pbxColorDarkBlue.Text = "pbxColorDarkBlue";
+            // 
+            // ColorSelector
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(238)))), ((int)(((byte)(210)))));
+            this.Controls.Add(this.pnlFontAttribute);
+            this.Controls.Add(this.pnlFontSizeColor);
+            this.Controls.Add(this.pnlPenBrushes);
+            this.Name = "ColorSelector";
+            this.Size = new System.Drawing.Size(322, 37);
+            this.pnlPenBrushes.ResumeLayout(false);
+            this.pnlFontSizeColor.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).EndInit();
+            this.pnlFontAttribute.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private Panel pnlPenBrushes;
+        private ColorBox pbxColorMagenta;
+        private ColorBox pbxColorGreen;
+        private ColorBox pbxColorYellow;
+        private ColorBox pbxColorWhite;
+        private ColorBox pbxColorGray;
+        private ColorBox pbxColorMaroon;
+        private ColorBox pbxColorForestGreen;
+        private ColorBox pbxColorBlack;
+        private ColorBox pbxColorOlive;
+        private ColorBox pbxColorRed;
+        private ColorBox pbxColorPurple;
+        private ColorBox pbxColorLightGray;
+        private ColorBox pbxColorBlue;
+        private ColorBox pbxColorDarkBlue;
+        private Panel pnlFontSizeColor;
+        private ComboBox cmbFontSize;
+        private PictureBox pbPenBrushes;
+        private BorderedControl pbxNowFontColor;
+        private Panel pnlFontAttribute;
+        private WidthButton pbPenWidth1;
+        private WidthButton pbPenWidth2;
+        private WidthButton pbPenWidth3;
+    }
+}
