@@ -128,9 +128,9 @@ namespace ScreenShotTools
         /// <param name="e"></param>
         private void colorSelectCurr_ClickHandle(object sender, EventArgs e)
         {
-            // Only ColorBox swatches are wired to this handler. The colour comes from the swatch's
+            // Only BorderedControl swatches are wired to this handler. The colour comes from the swatch's
             // BackColor, not from its field name.
-            ColorBox colorPb = sender as ColorBox;
+            BorderedControl colorPb = sender as BorderedControl;
             pbxNowFontColor.BackColor = colorPb.BackColor;
             selectColor = colorPb.BackColor;
             ColorChanged(e);

@@ -1,0 +1,16 @@
+internal sealed partial class BorderedControl
+{
+    private void gy()
+    {
+        SetStyle(System.Windows.Forms.ControlStyles.UserPaint
+            | System.Windows.Forms.ControlStyles.AllPaintingInWmPaint
+            | System.Windows.Forms.ControlStyles.OptimizedDoubleBuffer
+            | System.Windows.Forms.ControlStyles.ResizeRedraw, true);
+    }
+
+    public void SetBorderColor(System.Drawing.Color color)
+    {
+        borderColor = color;
+        Invalidate();
+    }
+}
