@@ -133,9 +133,9 @@ public sealed class DirectoryHelper
         // True when the path ends in a backslash.
         if (path.Length - 1 == path.LastIndexOf('\\'))
         {
-            // Here the result is everything before the trailing backslash plus "]", e.g. "D:\a\b\"
-            // gives "D:\a\b]", not the last segment alone.
-            tabName = path.Substring(0, path.LastIndexOf("\\")) + "]";
+            // The trailing backslash is dropped first, so "D:\a\b\" gives "b".
+            path = path.Substring(0, path.LastIndexOf("\\"));
+            tabName = path.Substring(path.LastIndexOf('\\') + 1);
         }
         else
         {

@@ -24,9 +24,8 @@ internal sealed class FileHelper
         {
             return flage;
         }
-        // ReadAllText never returns null, so any existing file, even an empty one, counts as
-        // having content.
-        if (File.ReadAllText(filePath) == null)
+        // An empty file has no content.
+        if (File.ReadAllText(filePath).Length == 0)
         {
             return flage;
         }

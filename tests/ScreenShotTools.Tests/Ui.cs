@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -58,30 +59,23 @@ namespace ScreenShotTools.Tests
         }
 
         /// <summary>
-        /// Runs the program's start on a thread of its own, as a new process would, with its
-        /// standard output captured; drive runs once its window is up.
+        /// Runs the body on a UI thread of its own, in an English culture unless the body sets
+        /// another, so that each modal loop starts clean.
         /// </summary>
-        public static string Start(Action drive, params string[] args)
+        public static void OnOwnThread(Action body)
         {
-            StringWriter output = new StringWriter();
-            TextWriter standard = Console.Out;
             Exception error = null;
             Thread thread = new Thread(() =>
             {
-                Console.SetOut(output);
-                Later(drive);
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
                 try
                 {
-                    typeof(ShotPane).Assembly.EntryPoint.Invoke(null, new object[] { args });
+                    body();
                     Check();
                 }
                 catch (Exception e)
                 {
                     error = e;
-                }
-                finally
-                {
-                    Console.SetOut(standard);
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -89,8 +83,31 @@ namespace ScreenShotTools.Tests
             thread.Join();
             if (error != null)
             {
-                throw new Exception("start failed", error);
+                throw new Exception("UI thread failed", error);
             }
+        }
+
+        /// <summary>
+        /// Runs the program's start as a new process would, with its standard output captured;
+        /// drive runs once its window is up.
+        /// </summary>
+        public static string Start(Action drive, params string[] args)
+        {
+            StringWriter output = new StringWriter();
+            TextWriter standard = Console.Out;
+            OnOwnThread(() =>
+            {
+                Console.SetOut(output);
+                Later(drive);
+                try
+                {
+                    typeof(ShotPane).Assembly.EntryPoint.Invoke(null, new object[] { args });
+                }
+                finally
+                {
+                    Console.SetOut(standard);
+                }
+            });
             return output.ToString();
         }
 
