@@ -15,20 +15,26 @@ namespace ScreenShotTools
             return new Bitmap(17, 17);
         }
 
+        private static Icon crossCursor;
+
         /// <summary>
-        /// 绘图时的十字光标
+        /// 绘图时的十字光标（ShotPane 每次鼠标移动都会取，只绘制一次）
         /// </summary>
         public static Icon DrawCrossCursor()
         {
-            using (Bitmap bmp = new Bitmap(32, 32))
+            if (crossCursor == null)
             {
-                using (Graphics g = Graphics.FromImage(bmp))
+                using (Bitmap bmp = new Bitmap(32, 32))
                 {
-                    g.DrawLine(Pens.Black, 15, 0, 15, 31);
-                    g.DrawLine(Pens.Black, 0, 15, 31, 15);
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.DrawLine(Pens.Black, 15, 0, 15, 31);
+                        g.DrawLine(Pens.Black, 0, 15, 31, 15);
+                    }
+                    crossCursor = Icon.FromHandle(bmp.GetHicon());
                 }
-                return Icon.FromHandle(bmp.GetHicon());
             }
+            return crossCursor;
         }
     }
 }

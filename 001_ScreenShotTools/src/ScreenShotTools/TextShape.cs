@@ -4,12 +4,11 @@ namespace ScreenShotTools
 {
     /// <summary>
     /// 文字图形。空的 TextShape 还不能绘制，只表示文本框正在放置；
-    /// 由文本框内容创建并 SetEnable(true) 后才作为图形保存
+    /// 由文本框内容创建并 SetEnable(true) 后才作为图形保存。颜色由外层的 DrawnShape 保存
     /// </summary>
     internal sealed class TextShape
     {
         private readonly string _text;
-        private readonly Color _color;
         private readonly Font _font;
         private readonly Rectangle _rectangle;
         private bool _enable;
@@ -22,7 +21,6 @@ namespace ScreenShotTools
         public TextShape(string text, Color color, Font font, Rectangle rectangle)
         {
             _text = text;
-            _color = color;
             _font = font;
             _rectangle = rectangle;
         }
