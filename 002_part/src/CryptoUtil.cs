@@ -22,8 +22,10 @@ public sealed class CryptoUtil
     {
         int length = 13;
         byte[] salt = new byte[length];
-        RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
-        rng.GetBytes(salt);
+        using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+        {
+            rng.GetBytes(salt);
+        }
         return salt;
     }
 
@@ -234,10 +236,15 @@ public sealed class CryptoUtil
         {
             int size = Marshal.SizeOf(anytype);
             IntPtr ptr = Marshal.AllocHGlobal(size);
-            Marshal.Copy(bytes, 0, ptr, size);
-            object anyval = Marshal.PtrToStructure(ptr, anytype);
-            Marshal.FreeHGlobal(ptr);
-            return anyval;
+            try
+            {
+                Marshal.Copy(bytes, 0, ptr, size);
+                return Marshal.PtrToStructure(ptr, anytype);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptr);
+            }
         }
         catch (Exception e)
         {

@@ -70,9 +70,9 @@ public sealed class DirectoryHelper
     /// <returns></returns>
     internal static string GetFileNameBeforeFirstDot(string path)
     {
-        // Uses the first dot in the whole path: "D:\a.b\c.txt" gives a negative length and throws,
-        // and "c.tar.gz" gives "c".
-        return path.Substring(path.LastIndexOf('\\') + 1, path.IndexOf('.') - path.LastIndexOf('\\') - 1);
+        // Uses the first dot after the last backslash: "D:\a.b\c.txt" gives "c", and "c.tar.gz"
+        // gives "c".
+        return path.Substring(path.LastIndexOf('\\') + 1, path.IndexOf('.', path.LastIndexOf('\\') + 1) - path.LastIndexOf('\\') - 1);
     }
     /// <summary>
     /// 获取给定文件的扩展名

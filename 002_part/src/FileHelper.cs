@@ -60,7 +60,7 @@ internal sealed class FileHelper
 	/// <param name="text"></param>
 	public static void WriteFileText(string filePath,string text)
 	{
-		// Failures are only printed; callers get no sign that the write did not happen.
+		// Failures are printed and then passed on to the caller.
 		try
 		{
 			File.WriteAllText(filePath,text);
@@ -68,6 +68,7 @@ internal sealed class FileHelper
 		catch (Exception e)
 		{
 			Console.WriteLine(e.Message);
+			throw;
 		}
 	}
 
@@ -85,6 +86,7 @@ internal sealed class FileHelper
 		catch (Exception e)
 		{
 			Console.WriteLine(e.Message);
+			throw;
 		}
 	}
 }

@@ -15,22 +15,25 @@ public sealed class RegistryHelper
 	public static void WriteRegistryValue(string Name,string Value)
 	{
 		// Writing under LocalMachine needs administrator rights; without them the exception is
-		// only printed and the value is silently not stored.
+		// printed and passed on to the caller.
 		try
 		{
 			//打开注册表的LocalMachine子项
 			Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 			//定位到子项
-			Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE", true);
+			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE", true))
 			// CreateSubKey opens the key if it already exists, so this write also works as an
 			// update.
-			Microsoft.Win32.RegistryKey EdistTeacher = software.CreateSubKey("telrezaScreenshot");
-			//将Name的值设为Value
-			EdistTeacher.SetValue(Name, Value);
+			using (Microsoft.Win32.RegistryKey EdistTeacher = software.CreateSubKey("telrezaScreenshot"))
+			{
+				//将Name的值设为Value
+				EdistTeacher.SetValue(Name, Value);
+			}
 		}
 		catch (Exception s1)
 		{
 			Console.WriteLine(s1.Message);
+			throw;
 		}
 	}
 	/// <summary>
@@ -41,19 +44,22 @@ public sealed class RegistryHelper
 	public static void UpdateRegistryValue(string Name, string Value)
 	{
 		// Unlike WriteRegistryValue this does not create the key; if it is missing, OpenSubKey
-		// returns null and SetValue throws, which is only printed.
+		// returns null and SetValue throws, which is printed and passed on to the caller.
 		try
 		{
 			//打开注册表的LocalMachine子项
 			Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 			//定位到子项
-			Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot", true);
-			//将Name的值设为Value
-			software.SetValue(Name, Value);
+			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot", true))
+			{
+				//将Name的值设为Value
+				software.SetValue(Name, Value);
+			}
 		}
 		catch (Exception s1)
 		{
 			Console.WriteLine(s1.Message);
+			throw;
 		}
 	}
 	/// <summary>
@@ -69,23 +75,26 @@ public sealed class RegistryHelper
 			//打开注册表的LocalMachine子项
 			Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 			//定位到子项
-			Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE", true);
+			// Both keys are opened for reading only, which needs no administrator rights.
+			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE"))
 			// Returns null when the key is missing; the resulting exception is caught and reported
 			// as false.
-			Microsoft.Win32.RegistryKey EdistTeacher = software.OpenSubKey("telrezaScreenshot", true);
-			string[] keyNameArr = EdistTeacher.GetValueNames();
-			//如果该项包含Name的话，则返回true
-			foreach (string keyName in keyNameArr)
+			using (Microsoft.Win32.RegistryKey EdistTeacher = software.OpenSubKey("telrezaScreenshot"))
 			{
-				// Comparison is case-sensitive here, while registry value names are not, so a name
-				// differing only in case reports false.
-				if (keyName == Name)
+				string[] keyNameArr = EdistTeacher.GetValueNames();
+				//如果该项包含Name的话，则返回true
+				foreach (string keyName in keyNameArr)
 				{
-					flage = true;
-					return flage;
+					// Comparison is case-sensitive here, while registry value names are not, so a name
+					// differing only in case reports false.
+					if (keyName == Name)
+					{
+						flage = true;
+						return flage;
+					}
 				}
+				return flage;
 			}
-			return flage;
 		}
 		catch (Exception s1)
 		{
@@ -111,10 +120,12 @@ public sealed class RegistryHelper
 				//打开注册表
 				Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 				//定位到子项
-				Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot", true);
-				// The cast throws if the value is not a string, for example a DWORD; the catch
-				// then returns empty.
-				Value = (string)software.GetValue(Name);
+				using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot"))
+				{
+					// The cast throws if the value is not a string, for example a DWORD; the catch
+					// then returns empty.
+					Value = (string)software.GetValue(Name);
+				}
 			}
 			return Value;
 		}

@@ -13,7 +13,7 @@ public sealed class XmlHelper
         XmlDocument doc = new XmlDocument();
         if (!File.Exists(xmlFilePath))
         {
-            File.Create(xmlFilePath);
+            File.Create(xmlFilePath).Close();
         }
         doc.Load(xmlFilePath);
 
@@ -91,7 +91,8 @@ public sealed class XmlHelper
         XmlNodeList nodeList = doc.SelectNodes(ResourceStrings.DecodeString(-985640577));
         if (nodeList != null)
         {
-            foreach (XmlNode node in nodeList)
+            // The matches are copied first, so removing one does not skip the next.
+            foreach (XmlNode node in nodeList.Cast<XmlNode>().ToList())
             {
                 if (node.InnerXml == deleteElementVal)
                 {
@@ -140,7 +141,7 @@ public sealed class XmlHelper
 
             XmlNodeList nodeList = doc.SelectNodes(ResourceStrings.DecodeString(-985640594));
 
-            if (nodeList != null && deleteElementVal == nodeList[0].SelectSingleNode(ResourceStrings.DecodeString(-985640524)).InnerText)
+            if (nodeList != null && nodeList.Cast<XmlNode>().Any(node => deleteElementVal == node.SelectSingleNode(ResourceStrings.DecodeString(-985640524)).InnerText))
             {
                 isExist = true;
             }

@@ -110,6 +110,7 @@ namespace ScreenShotTools.Tests
             DirectoryHelper.GetFileNameWithoutExtension(@"D:\test\Hello.txt", out tabName);
             Assert.Equal("Hello", tabName);
             Assert.Equal("c", DirectoryHelper.GetFileNameBeforeFirstDot(@"D:\a\c.tar.gz"));
+            Assert.Equal("c", DirectoryHelper.GetFileNameBeforeFirstDot(@"D:\a.b\c.txt"));
             DirectoryHelper.GetFileExtension(@"D:\a\c.tar.gz", out fileExt);
             Assert.Equal(".gz", fileExt);
             Assert.Equal(".gz", DirectoryHelper.GetExtension(@"D:\a\c.tar.gz"));
@@ -157,10 +158,9 @@ namespace ScreenShotTools.Tests
             FileHelper.SaveFileText(file, "second");
             Assert.Equal("second", FileHelper.ReadFileText(file));
 
-            // A write that cannot happen is only reported, never thrown.
-            FileHelper.WriteFileText(Path.Combine(root, "missing", "x.txt"), "x");
-            FileHelper.SaveFileText(Path.Combine(root, "missing", "x.txt"), "x");
-            Assert.False(Directory.Exists(Path.Combine(root, "missing")));
+            // A write that cannot happen reaches the caller.
+            Assert.Throws<DirectoryNotFoundException>(() => FileHelper.WriteFileText(Path.Combine(root, "missing", "x.txt"), "x"));
+            Assert.Throws<DirectoryNotFoundException>(() => FileHelper.SaveFileText(Path.Combine(root, "missing", "x.txt"), "x"));
         }
 
         [Fact]
@@ -170,6 +170,11 @@ namespace ScreenShotTools.Tests
             File.WriteAllText(file, "<root><entry><value>x</value></entry></root>");
             Assert.Equal(0, XmlHelper.GetEntryFlag(file));
             Assert.False(XmlHelper.ContainsEntry(file, "x"));
+
+            // Adding to a file that does not exist yet leaves no open stream behind.
+            string created = Path.Combine(root, "new.xml");
+            Assert.ThrowsAny<Exception>(() => XmlHelper.AddEntry(created, "x"));
+            File.WriteAllText(created, "<root/>");
         }
     }
 
