@@ -95,6 +95,11 @@ namespace ScreenShotTools.Tests
                     Assert.Equal(Color.Gray.ToArgb(), preview.GetPixel(225, 200).ToArgb());
                 }
                 pane.Release(150, 200);
+                // The drawing cursor is made once, not on every move.
+                pane.MoveTo(200, 200);
+                Cursor drawing = pane.Cursor;
+                pane.MoveTo(210, 210);
+                Assert.Same(drawing, pane.Cursor);
                 pane.Button("Oval");
                 pane.Drag(200, 200, 260, 240);
                 pane.Button("Arrw");
@@ -243,6 +248,10 @@ namespace ScreenShotTools.Tests
                             Assert.Equal(new Size(80, 50), saved.Size);
                         }
                     }
+                    // Saving leaves the shapes out of the frozen screen, so an undone shape is gone.
+                    pane.Button("Undo");
+                    pane.Button("OK");
+                    Assert.False(IsRed(pane.Image.GetPixel(30, 10)));
                 }
             }
             finally

@@ -187,8 +187,10 @@ namespace ScreenShotTools
                 // border fall inside the client area.
                 Rectangle rect = new Rectangle(ClientRectangle.Location,
                 new Size(ClientRectangle.Width - 1, ClientRectangle.Height - 1));
-                GraphicsPath gp = RoundRectangle(rect, 8);
-                g.DrawPath(pen, gp);
+                using (GraphicsPath gp = RoundRectangle(rect, 8))
+                {
+                    g.DrawPath(pen, gp);
+                }
             }
         }
         /// <summary>
@@ -201,7 +203,10 @@ namespace ScreenShotTools
             {
                 Region.Dispose();
             }
-            Region = new Region(RoundRectangle(ClientRectangle, 6));
+            using (GraphicsPath gp = RoundRectangle(ClientRectangle, 6))
+            {
+                Region = new Region(gp);
+            }
         }
 
         /// <summary>

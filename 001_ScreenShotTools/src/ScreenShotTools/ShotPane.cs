@@ -88,6 +88,11 @@ namespace ScreenShotTools
 
         private HandleKind _trackLocation = HandleKind.None;
 
+        /// <summary>
+        /// 绘图时的光标，第一次需要时创建
+        /// </summary>
+        private Cursor _drawCursor = null;
+
         private IContainer components = null;
         private ShotToolStrip shotToolBar;
         private TextBox m_textBox;
@@ -323,8 +328,14 @@ namespace ScreenShotTools
                     if (this._selectedRectangle.Contains(e.Location))
                     {
                         // 改变鼠标光标
-                        Bitmap bmp = ImageResources.DrawCrossCursor().ToBitmap();
-                        this.Cursor = new Cursor(bmp.GetHicon());
+                        if (_drawCursor == null)
+                        {
+                            using (Bitmap bmp = ImageResources.DrawCrossCursor().ToBitmap())
+                            {
+                                _drawCursor = new Cursor(bmp.GetHicon());
+                            }
+                        }
+                        this.Cursor = _drawCursor;
                     }
                     else
                     {
@@ -411,6 +422,7 @@ namespace ScreenShotTools
             {
                 g.FillRegion(brush, rgn);
             }
+            rgn.Dispose();
             if (_selectedRectangle.Width != 0 && _selectedRectangle.Height != 0)
             {
                 // 绘制矩形框
@@ -440,13 +452,14 @@ namespace ScreenShotTools
 
 
                 g.DrawRectangle(pen, _selectedRectangle);
+                pen.Dispose();
                 _stripCore.Compute(_selectedRectangle.Location);
                 _stripCore.SetText("w:" + _selectedRectangle.Width + " h:" + _selectedRectangle.Height);
 
                 g.DrawImage(_stripCore.GetToolImage(), _stripCore.GetToolRectangle());
                 // The tool bar follows the selection on every paint, 5 pixels below its bottom
                 // edge. Committed shapes are only painted on screen here. They reach _bgImage only
-                // in GetResultImage or the double-click handler.
+                // in the double-click handler; GetResultImage draws them on a copy.
                 SetToolStripPosition();
 
                 // 绘制产生的图片
@@ -633,9 +646,11 @@ namespace ScreenShotTools
             // never changes its width. The text is measured with the selector's font through a
             // throw-away 1×1 bitmap.
             string info = m_textBox.Text;
-            Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+            Bitmap bmp = new Bitmap(1, 1);
+            Graphics g = Graphics.FromImage(bmp);
             SizeF size = g.MeasureString(info, GetFont());
             g.Dispose();
+            bmp.Dispose();
             if (size.Width > m_textBox.Width)
             {
                 // The ceiling of measured width over box width gives the number of lines. Worked:
@@ -1291,18 +1306,20 @@ namespace ScreenShotTools
         private void GetResultImage()
         {
             // 绘图界面定义
-            Graphics g = Graphics.FromImage(_bgImage);
+            Bitmap shot = new Bitmap(_bgImage);
+            Graphics g = Graphics.FromImage(shot);
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            // Burns the shapes into the frozen screen before cropping, so the result contains the
-            // markup.
+            // Burns the shapes into a copy of the frozen screen before cropping, so the result
+            // contains the markup and a later undo, save or accept starts from the clean screen.
             DrawPaint(g);
             g.Dispose();
             // 获取最终截图的图片
             Bitmap relPic = new Bitmap(_selectedRectangle.Width, _selectedRectangle.Height);
             Graphics relGPic = Graphics.FromImage(relPic);
             relGPic.SmoothingMode = SmoothingMode.AntiAlias;
-            relGPic.DrawImage(_bgImage, new Rectangle(0, 0, _selectedRectangle.Width, _selectedRectangle.Height), _selectedRectangle, GraphicsUnit.Pixel);
+            relGPic.DrawImage(shot, new Rectangle(0, 0, _selectedRectangle.Width, _selectedRectangle.Height), _selectedRectangle, GraphicsUnit.Pixel);
             relGPic.Dispose();
+            shot.Dispose();
             _resultImage = relPic;
         }
 
@@ -1495,6 +1512,15 @@ namespace ScreenShotTools
                 components.Dispose();
             }
             base.Dispose(disposing);
+            // 释放冻结的屏幕图片和绘图光标
+            if (disposing && _bgImage != null)
+            {
+                _bgImage.Dispose();
+            }
+            if (disposing && _drawCursor != null)
+            {
+                _drawCursor.Dispose();
+            }
         }
 
         private void InitializeComponent()
