@@ -37,29 +37,29 @@ namespace ScreenShotTools
             this.pnlFontSizeColor = new System.Windows.Forms.Panel();
             this.pbPenBrushes = new System.Windows.Forms.PictureBox();
             this.cmbFontSize = new System.Windows.Forms.ComboBox();
-            this.pnlFontAttribute = new System.Windows.Forms.Panel();
+            this.pnlPenWidth = new System.Windows.Forms.Panel();
+            this.pbPenWidth7 = new ScreenShotTools.WidthButton();
+            this.pbPenWidth4 = new ScreenShotTools.WidthButton();
             this.pbPenWidth1 = new ScreenShotTools.WidthButton();
-            this.pbPenWidth2 = new ScreenShotTools.WidthButton();
-            this.pbPenWidth3 = new ScreenShotTools.WidthButton();
             this.pbxNowFontColor = new BorderedControl();
             this.pbxColorMagenta = new BorderedControl();
             this.pbxColorGreen = new BorderedControl();
             this.pbxColorYellow = new BorderedControl();
-            this.pbxColorWhite = new BorderedControl();
-            this.pbxColorGray = new BorderedControl();
-            this.pbxColorMaroon = new BorderedControl();
-            this.pbxColorForestGreen = new BorderedControl();
-            this.pbxColorBlack = new BorderedControl();
-            this.pbxColorOlive = new BorderedControl();
-            this.pbxColorRed = new BorderedControl();
-            this.pbxColorPurple = new BorderedControl();
-            this.pbxColorLightGray = new BorderedControl();
             this.pbxColorBlue = new BorderedControl();
+            this.pbxColorOlive = new BorderedControl();
+            this.pbxColorMaroon = new BorderedControl();
             this.pbxColorDarkBlue = new BorderedControl();
+            this.pbxColorWhite = new BorderedControl();
+            this.pbxColorForestGreen = new BorderedControl();
+            this.pbxColorLightGray = new BorderedControl();
+            this.pbxColorPurple = new BorderedControl();
+            this.pbxColorRed = new BorderedControl();
+            this.pbxColorGray = new BorderedControl();
+            this.pbxColorBlack = new BorderedControl();
             this.pnlPenBrushes.SuspendLayout();
             this.pnlFontSizeColor.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).BeginInit();
-            this.pnlFontAttribute.SuspendLayout();
+            this.pnlPenWidth.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlPenBrushes
@@ -68,17 +68,17 @@ namespace ScreenShotTools
             this.pnlPenBrushes.Controls.Add(this.pbxColorMagenta);
             this.pnlPenBrushes.Controls.Add(this.pbxColorGreen);
             this.pnlPenBrushes.Controls.Add(this.pbxColorYellow);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorWhite);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorGray);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorMaroon);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorForestGreen);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorBlack);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorOlive);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorRed);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorPurple);
-            this.pnlPenBrushes.Controls.Add(this.pbxColorLightGray);
             this.pnlPenBrushes.Controls.Add(this.pbxColorBlue);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorOlive);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorMaroon);
             this.pnlPenBrushes.Controls.Add(this.pbxColorDarkBlue);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorWhite);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorForestGreen);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorLightGray);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorPurple);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorRed);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorGray);
+            this.pnlPenBrushes.Controls.Add(this.pbxColorBlack);
             this.pnlPenBrushes.Location = new System.Drawing.Point(81, 1);
             this.pnlPenBrushes.Name = "pnlColorSetting";
             this.pnlPenBrushes.Size = new System.Drawing.Size(158, 35);
@@ -122,47 +122,47 @@ namespace ScreenShotTools
             this.cmbFontSize.Size = new System.Drawing.Size(53, 20);
             this.cmbFontSize.TabIndex = 0;
             // 
-            // pnlFontAttribute
+            // pnlPenWidth
             // 
-            this.pnlFontAttribute.Controls.Add(this.pbPenWidth1);
-            this.pnlFontAttribute.Controls.Add(this.pbPenWidth2);
-            this.pnlFontAttribute.Controls.Add(this.pbPenWidth3);
-            this.pnlFontAttribute.Location = new System.Drawing.Point(241, 1);
-            this.pnlFontAttribute.Name = "pnlFontAttribute";
-            this.pnlFontAttribute.Size = new System.Drawing.Size(79, 35);
-            this.pnlFontAttribute.TabIndex = 2;
+            this.pnlPenWidth.Controls.Add(this.pbPenWidth7);
+            this.pnlPenWidth.Controls.Add(this.pbPenWidth4);
+            this.pnlPenWidth.Controls.Add(this.pbPenWidth1);
+            this.pnlPenWidth.Location = new System.Drawing.Point(241, 1);
+            this.pnlPenWidth.Name = "pnlPenWidth";
+            this.pnlPenWidth.Size = new System.Drawing.Size(79, 35);
+            this.pnlPenWidth.TabIndex = 2;
             //visible屏蔽该面板
-            this.pnlFontAttribute.Visible = false;
+            this.pnlPenWidth.Visible = false;
+            // 
+            // pbPenWidth7
+            // 
+            this.pbPenWidth7.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
+            this.pbPenWidth7.Location = new System.Drawing.Point(52, 6);
+            this.pbPenWidth7.Name = "pbPenWidth7";
+            this.pbPenWidth7.SetAddWidth(7);
+            this.pbPenWidth7.Size = new System.Drawing.Size(24, 24);
+            this.pbPenWidth7.TabIndex = 2;
+            this.pbPenWidth7.Text = "pbPenWidth7";
+            // 
+            // pbPenWidth4
+            // 
+            this.pbPenWidth4.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
+            this.pbPenWidth4.Location = new System.Drawing.Point(27, 6);
+            this.pbPenWidth4.Name = "pbPenWidth4";
+            this.pbPenWidth4.SetAddWidth(4);
+            this.pbPenWidth4.Size = new System.Drawing.Size(24, 24);
+            this.pbPenWidth4.TabIndex = 1;
+            this.pbPenWidth4.Text = "pbPenWidth4";
             // 
             // pbPenWidth1
             // 
             this.pbPenWidth1.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
-            this.pbPenWidth1.Location = new System.Drawing.Point(52, 6);
+            this.pbPenWidth1.Location = new System.Drawing.Point(2, 6);
             this.pbPenWidth1.Name = "pbPenWidth1";
-            this.pbPenWidth1.SetAddWidth(7);
+            this.pbPenWidth1.SetAddWidth(1);
             this.pbPenWidth1.Size = new System.Drawing.Size(24, 24);
-            this.pbPenWidth1.TabIndex = 2;
+            this.pbPenWidth1.TabIndex = 0;
             this.pbPenWidth1.Text = "pbPenWidth1";
-            // 
-            // pbPenWidth2
-            // 
-            this.pbPenWidth2.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
-            this.pbPenWidth2.Location = new System.Drawing.Point(27, 6);
-            this.pbPenWidth2.Name = "pbPenWidth2";
-            this.pbPenWidth2.SetAddWidth(4);
-            this.pbPenWidth2.Size = new System.Drawing.Size(24, 24);
-            this.pbPenWidth2.TabIndex = 1;
-            this.pbPenWidth2.Text = "pbPenWidth2";
-            // 
-            // pbPenWidth3
-            // 
-            this.pbPenWidth3.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
-            this.pbPenWidth3.Location = new System.Drawing.Point(2, 6);
-            this.pbPenWidth3.Name = "pbPenWidth3";
-            this.pbPenWidth3.SetAddWidth(1);
-            this.pbPenWidth3.Size = new System.Drawing.Size(24, 24);
-            this.pbPenWidth3.TabIndex = 0;
-            this.pbPenWidth3.Text = "pbPenWidth3";
             // 
             // pbxNowFontColor
             // 
@@ -203,25 +203,25 @@ namespace ScreenShotTools
             this.pbxColorYellow.TabIndex = 11;
             this.pbxColorYellow.Text = "pbxColorYellow";
             // 
-            // pbxColorWhite
+            // pbxColorBlue
             // 
-            this.pbxColorWhite.BackColor = System.Drawing.Color.Blue;
-            this.pbxColorWhite.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorWhite.Location = new System.Drawing.Point(122, 17);
-            this.pbxColorWhite.Name = "pbxColorWhite";
-            this.pbxColorWhite.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorWhite.TabIndex = 10;
-            this.pbxColorWhite.Text = "pbxColorWhite";
+            this.pbxColorBlue.BackColor = System.Drawing.Color.Blue;
+            this.pbxColorBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorBlue.Location = new System.Drawing.Point(122, 17);
+            this.pbxColorBlue.Name = "pbxColorBlue";
+            this.pbxColorBlue.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorBlue.TabIndex = 10;
+            this.pbxColorBlue.Text = "pbxColorBlue";
             // 
-            // pbxColorGray
+            // pbxColorOlive
             // 
-            this.pbxColorGray.BackColor = System.Drawing.Color.Olive;
-            this.pbxColorGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorGray.Location = new System.Drawing.Point(88, 0);
-            this.pbxColorGray.Name = "pbxColorGray";
-            this.pbxColorGray.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorGray.TabIndex = 9;
-            this.pbxColorGray.Text = "pbxColorGray";
+            this.pbxColorOlive.BackColor = System.Drawing.Color.Olive;
+            this.pbxColorOlive.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorOlive.Location = new System.Drawing.Point(88, 0);
+            this.pbxColorOlive.Name = "pbxColorOlive";
+            this.pbxColorOlive.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorOlive.TabIndex = 9;
+            this.pbxColorOlive.Text = "pbxColorOlive";
             // 
             // pbxColorMaroon
             // 
@@ -233,45 +233,45 @@ namespace ScreenShotTools
             this.pbxColorMaroon.TabIndex = 8;
             this.pbxColorMaroon.Text = "pbxColorMaroon";
             // 
+            // pbxColorDarkBlue
+            // 
+            this.pbxColorDarkBlue.BackColor = System.Drawing.Color.DarkBlue;
+            this.pbxColorDarkBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorDarkBlue.Location = new System.Drawing.Point(122, 0);
+            this.pbxColorDarkBlue.Name = "pbxColorDarkBlue";
+            this.pbxColorDarkBlue.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorDarkBlue.TabIndex = 7;
+            this.pbxColorDarkBlue.Text = "pbxColorDarkBlue";
+            // 
+            // pbxColorWhite
+            // 
+            this.pbxColorWhite.BackColor = System.Drawing.Color.White;
+            this.pbxColorWhite.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorWhite.Location = new System.Drawing.Point(37, 17);
+            this.pbxColorWhite.Name = "pbxColorWhite";
+            this.pbxColorWhite.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorWhite.TabIndex = 6;
+            this.pbxColorWhite.Text = "pbxColorWhite";
+            // 
             // pbxColorForestGreen
             // 
-            this.pbxColorForestGreen.BackColor = System.Drawing.Color.DarkBlue;
+            this.pbxColorForestGreen.BackColor = System.Drawing.Color.ForestGreen;
             this.pbxColorForestGreen.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorForestGreen.Location = new System.Drawing.Point(122, 0);
+            this.pbxColorForestGreen.Location = new System.Drawing.Point(105, 0);
             this.pbxColorForestGreen.Name = "pbxColorForestGreen";
             this.pbxColorForestGreen.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorForestGreen.TabIndex = 7;
+            this.pbxColorForestGreen.TabIndex = 5;
             this.pbxColorForestGreen.Text = "pbxColorForestGreen";
             // 
-            // pbxColorBlack
+            // pbxColorLightGray
             // 
-            this.pbxColorBlack.BackColor = System.Drawing.Color.White;
-            this.pbxColorBlack.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorBlack.Location = new System.Drawing.Point(37, 17);
-            this.pbxColorBlack.Name = "pbxColorBlack";
-            this.pbxColorBlack.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorBlack.TabIndex = 6;
-            this.pbxColorBlack.Text = "pbxColorBlack";
-            // 
-            // pbxColorOlive
-            // 
-            this.pbxColorOlive.BackColor = System.Drawing.Color.ForestGreen;
-            this.pbxColorOlive.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorOlive.Location = new System.Drawing.Point(105, 0);
-            this.pbxColorOlive.Name = "pbxColorOlive";
-            this.pbxColorOlive.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorOlive.TabIndex = 5;
-            this.pbxColorOlive.Text = "pbxColorOlive";
-            // 
-            // pbxColorRed
-            // 
-            this.pbxColorRed.BackColor = System.Drawing.Color.LightGray;
-            this.pbxColorRed.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorRed.Location = new System.Drawing.Point(54, 17);
-            this.pbxColorRed.Name = "pbxColorRed";
-            this.pbxColorRed.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorRed.TabIndex = 4;
-            this.pbxColorRed.Text = "pbxColorRed";
+            this.pbxColorLightGray.BackColor = System.Drawing.Color.LightGray;
+            this.pbxColorLightGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorLightGray.Location = new System.Drawing.Point(54, 17);
+            this.pbxColorLightGray.Name = "pbxColorLightGray";
+            this.pbxColorLightGray.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorLightGray.TabIndex = 4;
+            this.pbxColorLightGray.Text = "pbxColorLightGray";
             // 
             // pbxColorPurple
             // 
@@ -283,42 +283,42 @@ namespace ScreenShotTools
             this.pbxColorPurple.TabIndex = 3;
             this.pbxColorPurple.Text = "pbxColorPurple";
             // 
-            // pbxColorLightGray
+            // pbxColorRed
             // 
-            this.pbxColorLightGray.BackColor = System.Drawing.Color.Red;
-            this.pbxColorLightGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorLightGray.Location = new System.Drawing.Point(71, 17);
-            this.pbxColorLightGray.Name = "pbxColorLightGray";
-            this.pbxColorLightGray.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorLightGray.TabIndex = 2;
-            this.pbxColorLightGray.Text = "pbxColorLightGray";
+            this.pbxColorRed.BackColor = System.Drawing.Color.Red;
+            this.pbxColorRed.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorRed.Location = new System.Drawing.Point(71, 17);
+            this.pbxColorRed.Name = "pbxColorRed";
+            this.pbxColorRed.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorRed.TabIndex = 2;
+            this.pbxColorRed.Text = "pbxColorRed";
             // 
-            // pbxColorBlue
+            // pbxColorGray
             // 
-            this.pbxColorBlue.BackColor = System.Drawing.Color.Gray;
-            this.pbxColorBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorBlue.Location = new System.Drawing.Point(54, 0);
-            this.pbxColorBlue.Name = "pbxColorBlue";
-            this.pbxColorBlue.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorBlue.TabIndex = 1;
-            this.pbxColorBlue.Text = "pbxColorBlue";
+            this.pbxColorGray.BackColor = System.Drawing.Color.Gray;
+            this.pbxColorGray.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorGray.Location = new System.Drawing.Point(54, 0);
+            this.pbxColorGray.Name = "pbxColorGray";
+            this.pbxColorGray.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorGray.TabIndex = 1;
+            this.pbxColorGray.Text = "pbxColorGray";
             // 
-            // pbxColorDarkBlue
+            // pbxColorBlack
             // 
-            this.pbxColorDarkBlue.BackColor = System.Drawing.Color.Black;
-            this.pbxColorDarkBlue.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
-            this.pbxColorDarkBlue.Location = new System.Drawing.Point(37, 0);
-            this.pbxColorDarkBlue.Name = "pbxColorDarkBlue";
-            this.pbxColorDarkBlue.Size = new System.Drawing.Size(16, 16);
-            this.pbxColorDarkBlue.TabIndex = 0;
-            this.pbxColorDarkBlue.Text = "pbxColorDarkBlue";
+            this.pbxColorBlack.BackColor = System.Drawing.Color.Black;
+            this.pbxColorBlack.SetBorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(199)))), ((int)(((byte)(186))))));
+            this.pbxColorBlack.Location = new System.Drawing.Point(37, 0);
+            this.pbxColorBlack.Name = "pbxColorBlack";
+            this.pbxColorBlack.Size = new System.Drawing.Size(16, 16);
+            this.pbxColorBlack.TabIndex = 0;
+            this.pbxColorBlack.Text = "pbxColorBlack";
             // 
             // ColorSelector
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(238)))), ((int)(((byte)(210)))));
-            this.Controls.Add(this.pnlFontAttribute);
+            this.Controls.Add(this.pnlPenWidth);
             this.Controls.Add(this.pnlFontSizeColor);
             this.Controls.Add(this.pnlPenBrushes);
             this.Name = "ColorSelector";
@@ -326,7 +326,7 @@ namespace ScreenShotTools
             this.pnlPenBrushes.ResumeLayout(false);
             this.pnlFontSizeColor.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).EndInit();
-            this.pnlFontAttribute.ResumeLayout(false);
+            this.pnlPenWidth.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -337,24 +337,24 @@ namespace ScreenShotTools
         private BorderedControl pbxColorMagenta;
         private BorderedControl pbxColorGreen;
         private BorderedControl pbxColorYellow;
-        private BorderedControl pbxColorWhite;
-        private BorderedControl pbxColorGray;
-        private BorderedControl pbxColorMaroon;
-        private BorderedControl pbxColorForestGreen;
-        private BorderedControl pbxColorBlack;
-        private BorderedControl pbxColorOlive;
-        private BorderedControl pbxColorRed;
-        private BorderedControl pbxColorPurple;
-        private BorderedControl pbxColorLightGray;
         private BorderedControl pbxColorBlue;
+        private BorderedControl pbxColorOlive;
+        private BorderedControl pbxColorMaroon;
         private BorderedControl pbxColorDarkBlue;
+        private BorderedControl pbxColorWhite;
+        private BorderedControl pbxColorForestGreen;
+        private BorderedControl pbxColorLightGray;
+        private BorderedControl pbxColorPurple;
+        private BorderedControl pbxColorRed;
+        private BorderedControl pbxColorGray;
+        private BorderedControl pbxColorBlack;
         private Panel pnlFontSizeColor;
         private ComboBox cmbFontSize;
         private PictureBox pbPenBrushes;
         private BorderedControl pbxNowFontColor;
-        private Panel pnlFontAttribute;
+        private Panel pnlPenWidth;
+        private WidthButton pbPenWidth7;
+        private WidthButton pbPenWidth4;
         private WidthButton pbPenWidth1;
-        private WidthButton pbPenWidth2;
-        private WidthButton pbPenWidth3;
     }
 }

@@ -87,32 +87,32 @@ namespace ScreenShotTools
             // The clip region is also rebuilt on resize and on handle creation, so it always
             // follows the current client size.
             SetRegionRound();
-            cmbFontSizeChangedHandle();
+            InitializeHandlers();
         }
 
-        private void cmbFontSizeChangedHandle()
+        private void InitializeHandlers()
         {
-            pbxColorDarkBlue.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorBlue.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorPurple.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorLightGray.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorOlive.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorRed.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorForestGreen.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorBlack.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorGray.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorPurple.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorRed.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorForestGreen.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorLightGray.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorDarkBlue.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorWhite.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorOlive.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorMaroon.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorGreen.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorYellow.Click += new EventHandler(colorSelectCurr_ClickHandle);
-            pbxColorWhite.Click += new EventHandler(colorSelectCurr_ClickHandle);
+            pbxColorBlue.Click += new EventHandler(colorSelectCurr_ClickHandle);
             pbxColorMagenta.Click += new EventHandler(colorSelectCurr_ClickHandle);
             // This is set before the handler is attached, so the initial selection raises no event
             // and selectFontSize stays at the constructor value.
             cmbFontSize.SelectedIndex = 4;
             cmbFontSize.SelectedIndexChanged += new EventHandler(this.ComboBoxFontSizeSelectIndexChanged);
-            pbPenWidth3.Click += new EventHandler(sizeWidth_Click);
-            pbPenWidth2.Click += new EventHandler(sizeWidth_Click);
             pbPenWidth1.Click += new EventHandler(sizeWidth_Click);
+            pbPenWidth4.Click += new EventHandler(sizeWidth_Click);
+            pbPenWidth7.Click += new EventHandler(sizeWidth_Click);
         }
 
         private void ComboBoxFontSizeSelectIndexChanged(object sender, System.EventArgs e)
@@ -129,7 +129,7 @@ namespace ScreenShotTools
         private void colorSelectCurr_ClickHandle(object sender, EventArgs e)
         {
             // Only BorderedControl swatches are wired to this handler. The colour comes from the swatch's
-            // BackColor, not from its field name.
+            // BackColor.
             BorderedControl colorPb = sender as BorderedControl;
             pbxNowFontColor.BackColor = colorPb.BackColor;
             selectColor = colorPb.BackColor;
@@ -218,9 +218,9 @@ namespace ScreenShotTools
         {
             // All three buttons are cleared before the sender is highlighted, so exactly one stays
             // marked.
-            this.pbPenWidth3.SetBackColor(false);
-            this.pbPenWidth2.SetBackColor(false);
             this.pbPenWidth1.SetBackColor(false);
+            this.pbPenWidth4.SetBackColor(false);
+            this.pbPenWidth7.SetBackColor(false);
             WidthButton lp = sender as WidthButton;
             lp.SetBackColor(true);
             selectPenWidth = lp.GetWidth();
@@ -252,7 +252,7 @@ namespace ScreenShotTools
         /// </summary>
         public void Reset()
         {
-            pnlFontAttribute.Visible = false;
+            pnlPenWidth.Visible = false;
             pnlFontSizeColor.Visible = false;
             pnlPenBrushes.Location = new Point(2, 2);
             // 158-wide colour panel plus 2 pixels each side gives 162. The 35-high panel plus 2
@@ -264,7 +264,7 @@ namespace ScreenShotTools
 
         public void ResetToFontStyle()
         {
-            pnlFontAttribute.Visible = false;
+            pnlPenWidth.Visible = false;
             pnlFontSizeColor.Location = new Point(2, 2);
             pnlPenBrushes.Location = new Point(81, 2);
             // Left panel at 2 and 79 wide ends at 81, where the colour panel starts. 81 + 158 =
@@ -277,10 +277,10 @@ namespace ScreenShotTools
         public void ResetToPenStyle()
         {
             pnlFontSizeColor.Visible = false;
-            pnlFontAttribute.Location = new Point(2, 2);
+            pnlPenWidth.Location = new Point(2, 2);
             pnlPenBrushes.Location = new Point(81, 2);
             Size = new System.Drawing.Size(240, 39);
-            pnlFontAttribute.Visible = true;
+            pnlPenWidth.Visible = true;
             pnlPenBrushes.Visible = true;
         }
 
@@ -292,7 +292,7 @@ namespace ScreenShotTools
             // The Size is left unchanged, so the empty rounded panel stays at its last dimensions.
             pnlFontSizeColor.Visible = false;
             pnlPenBrushes.Visible = false;
-            pnlFontAttribute.Visible = false;
+            pnlPenWidth.Visible = false;
         }
     }
 }

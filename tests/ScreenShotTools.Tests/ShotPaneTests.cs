@@ -87,7 +87,7 @@ namespace ScreenShotTools.Tests
                 pane.Drag(100, 100, 500, 400);
                 pane.Button("Rect");
                 Ui.Click(Ui.All<WidthButton>(pane.Selector).Single(b => b.GetWidth() == 4));
-                Ui.Click(Ui.Named<Control>(pane.Selector, "pbxColorBlue"));
+                Ui.Click(Ui.Named<Control>(pane.Selector, "pbxColorGray"));
                 pane.Press(300, 300);
                 pane.MoveTo(150, 200);
                 using (Bitmap preview = pane.PaintOn(Color.White))
@@ -188,7 +188,7 @@ namespace ScreenShotTools.Tests
                 box.Text = new string('W', 60);
                 Assert.True(box.Height > 40);
 
-                Ui.Click(Ui.Named<Control>(pane.Selector, "pbxColorRed"));
+                Ui.Click(Ui.Named<Control>(pane.Selector, "pbxColorLightGray"));
                 Assert.Equal(Color.LightGray, box.ForeColor);
 
                 pane.Press(400, 350);
