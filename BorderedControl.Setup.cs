@@ -1,6 +1,6 @@
 internal sealed partial class BorderedControl
 {
-    private void gy()
+    private void InitializeStyles()
     {
         SetStyle(System.Windows.Forms.ControlStyles.UserPaint
             | System.Windows.Forms.ControlStyles.AllPaintingInWmPaint

@@ -4,7 +4,7 @@ internal sealed partial class BorderedControl : System.Windows.Forms.Control
 
     public BorderedControl()
     {
-        gy();
+        InitializeStyles();
     }
 
     protected override System.Drawing.Size DefaultSize

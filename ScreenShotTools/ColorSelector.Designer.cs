@@ -139,7 +139,7 @@ namespace ScreenShotTools
             this.pbPenWidth7.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
             this.pbPenWidth7.Location = new System.Drawing.Point(52, 6);
             this.pbPenWidth7.Name = "pbPenWidth7";
-            this.pbPenWidth7.SetAddWidth(7);
+            this.pbPenWidth7.SetWidth(7);
             this.pbPenWidth7.Size = new System.Drawing.Size(24, 24);
             this.pbPenWidth7.TabIndex = 2;
             this.pbPenWidth7.Text = "pbPenWidth7";
@@ -149,7 +149,7 @@ namespace ScreenShotTools
             this.pbPenWidth4.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
             this.pbPenWidth4.Location = new System.Drawing.Point(27, 6);
             this.pbPenWidth4.Name = "pbPenWidth4";
-            this.pbPenWidth4.SetAddWidth(4);
+            this.pbPenWidth4.SetWidth(4);
             this.pbPenWidth4.Size = new System.Drawing.Size(24, 24);
             this.pbPenWidth4.TabIndex = 1;
             this.pbPenWidth4.Text = "pbPenWidth4";
@@ -159,7 +159,7 @@ namespace ScreenShotTools
             this.pbPenWidth1.SetLineColor(System.Drawing.Color.FromArgb(((int)(((byte)(18)))), ((int)(((byte)(56)))), ((int)(((byte)(133))))));
             this.pbPenWidth1.Location = new System.Drawing.Point(2, 6);
             this.pbPenWidth1.Name = "pbPenWidth1";
-            this.pbPenWidth1.SetAddWidth(1);
+            this.pbPenWidth1.SetWidth(1);
             this.pbPenWidth1.Size = new System.Drawing.Size(24, 24);
             this.pbPenWidth1.TabIndex = 0;
             this.pbPenWidth1.Text = "pbPenWidth1";

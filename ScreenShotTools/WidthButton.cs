@@ -9,7 +9,7 @@ namespace ScreenShotTools
     internal sealed class WidthButton : Control
     {
         private Color _lineColor = Color.Black;
-        private int _addWidth = 1;
+        private int _width = 1;
         private bool _selected;
 
         public WidthButton()
@@ -29,15 +29,15 @@ namespace ScreenShotTools
             Invalidate();
         }
 
-        public void SetAddWidth(int width)
+        public void SetWidth(int width)
         {
-            _addWidth = width;
+            _width = width;
             Invalidate();
         }
 
         public int GetWidth()
         {
-            return _addWidth;
+            return _width;
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace ScreenShotTools
             {
                 ControlPaint.DrawBorder(g, ClientRectangle, _lineColor, ButtonBorderStyle.Solid);
             }
-            using (Pen pen = new Pen(_lineColor, _addWidth))
+            using (Pen pen = new Pen(_lineColor, _width))
             {
                 g.DrawLine(pen, 4, Height / 2, Width - 5, Height / 2);
             }
