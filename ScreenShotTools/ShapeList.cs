@@ -13,7 +13,7 @@ namespace ScreenShotTools
         /// <summary>
         /// 添加一个图形
         /// </summary>
-        public void DrawGraph(DrawnShape shape)
+        public void Add(DrawnShape shape)
         {
             _shapes.Add(shape);
         }
@@ -21,7 +21,7 @@ namespace ScreenShotTools
         /// <summary>
         /// 撤销：删除最后一个图形
         /// </summary>
-        public void Redo()
+        public void Undo()
         {
             if (_shapes.Count > 0)
             {

@@ -42,7 +42,7 @@ namespace ScreenShotTools
         /// <summary>
         /// 鼠标左键是否按下
         /// </summary>
-        private bool _leftMouseUp = false;
+        private bool _leftMouseDown = false;
 
         /// <summary>
         /// 选择框样式
@@ -82,7 +82,7 @@ namespace ScreenShotTools
 
         private List<Point> _drawLine = null;
 
-        private StatusPanel _stripCore = null;
+        private StatusPanel _sizeLabel = null;
 
         private TextShape _textInfo = null;
 
@@ -122,7 +122,7 @@ namespace ScreenShotTools
             _TDict = new Dictionary<HandleKind, Rectangle>();
             // Main is registered up front so hover tests have an entry before the first paint.
             _TDict.Add(HandleKind.Main, _selectedRectangle);
-            _stripCore = new StatusPanel(string.Empty, string.Empty);
+            _sizeLabel = new StatusPanel(string.Empty, string.Empty);
             _trackLocation = HandleKind.None;
             _oldDrawPoint = Point.Empty;
             _oldDrawSize = Size.Empty;
@@ -133,7 +133,7 @@ namespace ScreenShotTools
             shotToolBar.Visible = false;
             colorToolBar.Visible = false;
             shotToolBar.ButtonDrawStyleClick += new EventHandler(shotToolStrip_ButtonDrawStyleClick);
-            shotToolBar.ButtonRedoClick += new EventHandler(shotToolStrip_ButtonRedoClick);
+            shotToolBar.ButtonUndoClick += new EventHandler(shotToolStrip_ButtonUndoClick);
             shotToolBar.ButtonSaveClick += new EventHandler(shotToolStrip_ButtonSaveClick);
             shotToolBar.ButtonExitClick += new EventHandler(shotToolStrip_ButtonExitClick);
             shotToolBar.ButtonAcceptClick += new EventHandler(shotToolStrip_ButtonAcceptClick);
@@ -238,9 +238,9 @@ namespace ScreenShotTools
                 if (_trackLocation != HandleKind.None)
                 {
                     _startPoint = e.Location;
-                    // _leftMouseUp is set on every press that starts something and cleared only in
+                    // _leftMouseDown is set on every press that starts something and cleared only in
                     // OnMouseUp. OnMouseMove treats it as "dragging".
-                    _leftMouseUp = true;
+                    _leftMouseDown = true;
                 }
 
                 // 如果在绘图模式中
@@ -248,7 +248,7 @@ namespace ScreenShotTools
                     _selectedRectangle.Contains(e.Location))
                 {
                     // 在选择的区域之内开始绘图
-                    _leftMouseUp = true;
+                    _leftMouseDown = true;
                     _startPoint = e.Location;
                     if (GetToolKind() == ToolKind.DrawLine)
                     {
@@ -262,7 +262,7 @@ namespace ScreenShotTools
             {
                 // 否则就是开始截图
                 _startPoint = e.Location;
-                _leftMouseUp = true;
+                _leftMouseDown = true;
             }
         }
         /// <summary>
@@ -272,7 +272,7 @@ namespace ScreenShotTools
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (_leftMouseUp)
+            if (_leftMouseDown)
             {
                 if (!_startShot)
                 {
@@ -297,7 +297,7 @@ namespace ScreenShotTools
                         else
                         {
                             // 否则将终点限制在截图框的区域之内
-                            _endPoint = CheckRectangle(_startPoint, e.Location, this._selectedRectangle);
+                            _endPoint = GetBorderPoint(_startPoint, e.Location, this._selectedRectangle);
                         }
                     }
                     else if (_trackLocation != HandleKind.None)
@@ -394,7 +394,7 @@ namespace ScreenShotTools
                 }
                 this.Invalidate();
             }
-            _leftMouseUp = false;
+            _leftMouseDown = false;
             _startPoint = Point.Empty;
             // This snapshot is the base that ReSetRectangle uses for the next move or resize.
             _oldDrawPoint = _selectedRectangle.Location;
@@ -453,10 +453,10 @@ namespace ScreenShotTools
 
                 g.DrawRectangle(pen, _selectedRectangle);
                 pen.Dispose();
-                _stripCore.Compute(_selectedRectangle.Location);
-                _stripCore.SetText("w:" + _selectedRectangle.Width + " h:" + _selectedRectangle.Height);
+                _sizeLabel.Compute(_selectedRectangle.Location);
+                _sizeLabel.SetText("w:" + _selectedRectangle.Width + " h:" + _selectedRectangle.Height);
 
-                g.DrawImage(_stripCore.GetToolImage(), _stripCore.GetToolRectangle());
+                g.DrawImage(_sizeLabel.GetToolImage(), _sizeLabel.GetToolRectangle());
                 // The tool bar follows the selection on every paint, 5 pixels below its bottom
                 // edge. Committed shapes are only painted on screen here. They reach _bgImage only
                 // in the double-click handler; GetResultImage draws them on a copy.
@@ -466,10 +466,10 @@ namespace ScreenShotTools
                 DrawPaint(g);
 
                 // 如果正在进行绘图
-                if (GetToolKind() != ToolKind.None && this._leftMouseUp)
+                if (GetToolKind() != ToolKind.None && this._leftMouseDown)
                 {
                     // 画线
-                    DrawGraphLine(g, _endPoint);
+                    DrawPreview(g, _endPoint);
                 }
             }
         }
@@ -677,13 +677,13 @@ namespace ScreenShotTools
         /// <param name="s">原点</param>
         /// <param name="r">矩形</param>
         /// <returns></returns>
-        private Point CheckRectangle(Point p, Point s, Rectangle r)
+        private Point GetBorderPoint(Point p, Point s, Rectangle r)
         {
             // Finds where the line from p (the press point) toward s (the cursor) leaves r, so a
             // drawing drag that goes outside the selection ends on its border. Worked case:
             // p=(100,100), s=(300,200), r=(50,50,200,100) give slope b=0.5 and B=50. The angle
             // falls in the bottom-edge range, so the result is (200,150).
-            float resultValue, resultValue1, resultValue2, resultValue3, b, B = 0, angle;
+            float topLeftAngle, topRightAngle, bottomRightAngle, bottomLeftAngle, b, B = 0, angle;
             if (p.X != s.X)
             {
                 // Both deltas are cast to float before dividing. Integer division would truncate,
@@ -750,25 +750,25 @@ namespace ScreenShotTools
             // tested below. In the worked case they are bottom-right 0.32, bottom-left 2.36,
             // top-left 3.93 and top-right 5.96. The drag angle atan(0.5)=0.46 lies between the
             // first two, which picks the bottom edge.
-            resultValue = GetAngle(p, new Point(r.Left, r.Top)) + (float)Math.PI;
-            resultValue1 = GetAngle(p, new Point(r.Right, r.Top)) + 2 * (float)Math.PI;
-            resultValue2 = GetAngle(p, new Point(r.Right, r.Bottom));
-            resultValue3 = GetAngle(p, new Point(r.Left, r.Bottom)) + (float)Math.PI;
+            topLeftAngle = GetAngle(p, new Point(r.Left, r.Top)) + (float)Math.PI;
+            topRightAngle = GetAngle(p, new Point(r.Right, r.Top)) + 2 * (float)Math.PI;
+            bottomRightAngle = GetAngle(p, new Point(r.Right, r.Bottom));
+            bottomLeftAngle = GetAngle(p, new Point(r.Left, r.Bottom)) + (float)Math.PI;
 
             float resultX, resultY;
             // The comparisons are strict, so an angle equal to a corner angle, or NaN, falls
             // through to the right-edge branch.
-            if (angle > resultValue2 && angle < resultValue3)
+            if (angle > bottomRightAngle && angle < bottomLeftAngle)
             {
                 resultY = r.Bottom;
                 resultX = (resultY - B) / b;
             }
-            else if (angle > resultValue3 && angle < resultValue)
+            else if (angle > bottomLeftAngle && angle < topLeftAngle)
             {
                 resultX = r.Left;
                 resultY = b * resultX + B;
             }
-            else if (angle > resultValue && angle < resultValue1)
+            else if (angle > topLeftAngle && angle < topRightAngle)
             {
                 resultY = r.Top;
                 resultX = (resultY - B) / b;
@@ -816,13 +816,13 @@ namespace ScreenShotTools
                 case ToolKind.DrawRectangle:
                     drawGraph = new DrawnShape(ShapeKind.DrawRectangle,
                         c, GetPenWidth(), this.Normalize(new Rectangle(_startPoint.X, _startPoint.Y, point.X - _startPoint.X, point.Y - _startPoint.Y)));
-                    GetShapeList().DrawGraph(drawGraph);
+                    GetShapeList().Add(drawGraph);
                     break;
                 // 椭圆形
                 case ToolKind.DrawEllipse:
                     drawGraph = new DrawnShape(ShapeKind.DrawEllipse,
                         c, GetPenWidth(), this.Normalize(new Rectangle(_startPoint.X, _startPoint.Y, point.X - _startPoint.X, point.Y - _startPoint.Y)));
-                    GetShapeList().DrawGraph(drawGraph);
+                    GetShapeList().Add(drawGraph);
                     break;
                 // 箭头
                 case ToolKind.DrawArrow:
@@ -831,7 +831,7 @@ namespace ScreenShotTools
                         _startPoint, point
                     };
                     drawGraph = new DrawnShape(ShapeKind.DrawArrow, c, GetPenWidth(), arrayPoint);
-                    GetShapeList().DrawGraph(drawGraph);
+                    GetShapeList().Add(drawGraph);
                     break;
                 // 折线
                 case ToolKind.DrawLine:
@@ -842,7 +842,7 @@ namespace ScreenShotTools
                         return;
                     }
                     drawGraph = new DrawnShape(ShapeKind.DrawLine, c, GetPenWidth(), GetFreePoints().ToArray());
-                    GetShapeList().DrawGraph(drawGraph);
+                    GetShapeList().Add(drawGraph);
 
                     // Cleared only after ToArray has copied the points into the shape, so the next
                     // freehand line starts empty.
@@ -855,7 +855,7 @@ namespace ScreenShotTools
                     // from the box and calls here again to commit it.
                     if (GetTextShape().CanDraw())
                     {
-                        GetShapeList().DrawGraph(new DrawnShape(ShapeKind.DrawText, c, GetPenWidth(), GetTextShape()));
+                        GetShapeList().Add(new DrawnShape(ShapeKind.DrawText, c, GetPenWidth(), GetTextShape()));
                         EmptytextInfo();
                         // Dropped so GetTextShape() creates a fresh one for the next text.
                         _textInfo = null;
@@ -872,7 +872,7 @@ namespace ScreenShotTools
         /// </summary>
         /// <param name="g">绘图界面</param>
         /// <param name="point">鼠标当前的指向点</param>
-        private void DrawGraphLine(Graphics g, Point point)
+        private void DrawPreview(Graphics g, Point point)
         {
             // No preview is drawn unless the press point lies inside the selection.
             if (!_selectedRectangle.Contains(_startPoint))
@@ -935,7 +935,7 @@ namespace ScreenShotTools
         /// </summary>
         /// <param name="bmp">图片对象</param>
         /// <param name="point">点标志</param>
-        private void Drawtext(Bitmap bmp, Point point)
+        private void SetCursorFromImage(Bitmap bmp, Point point)
         {
             int posX = point.X;
             int posY = point.Y;
@@ -1380,12 +1380,12 @@ namespace ScreenShotTools
         /// </summary>
         /// <param name="sender">发送对象</param>
         /// <param name="e">事件参数</param>
-        protected void shotToolStrip_ButtonRedoClick(object sender, EventArgs e)
+        protected void shotToolStrip_ButtonUndoClick(object sender, EventArgs e)
         {
             // Acts only when the list has shapes, then repaints to show the change.
             if (GetShapeList().GetCount() > 0)
             {
-                GetShapeList().Redo();
+                GetShapeList().Undo();
                 this.Invalidate();
             }
         }
@@ -1495,7 +1495,7 @@ namespace ScreenShotTools
             TextInfoChanged();
         }
         #endregion
-        private void Form1_Load(object sender, EventArgs e)
+        private void ShotPane_Load(object sender, EventArgs e)
         {
             this.Cursor = Cursors.Hand;
         }
@@ -1566,7 +1566,7 @@ namespace ScreenShotTools
             this.Controls.Add(this.shotToolBar);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = StringResources.GetString(1140441555);
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.ShotPane_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -10,7 +10,7 @@ namespace ScreenShotTools
     internal sealed class ShotToolStrip : UserControl
     {
         private readonly object EventButtonDrawStyleClick = new object();
-        private readonly object EventButtonRedoClick = new object();
+        private readonly object EventButtonUndoClick = new object();
         private readonly object EventButtonSaveClick = new object();
         private readonly object EventButtonExitClick = new object();
         private readonly object EventButtonAcceptClick = new object();
@@ -27,7 +27,7 @@ namespace ScreenShotTools
             AddButton("Arrw", 2, ToolKind.DrawArrow);
             AddButton("Line", 3, ToolKind.DrawLine);
             AddButton("Text", 4, ToolKind.DrawText);
-            AddButton("Undo", 5, EventButtonRedoClick);
+            AddButton("Undo", 5, EventButtonUndoClick);
             AddButton("Save", 6, EventButtonSaveClick);
             AddButton("Exit", 7, EventButtonExitClick);
             AddButton("OK", 8, EventButtonAcceptClick);
@@ -39,10 +39,10 @@ namespace ScreenShotTools
             remove { Events.RemoveHandler(EventButtonDrawStyleClick, value); }
         }
 
-        public event EventHandler ButtonRedoClick
+        public event EventHandler ButtonUndoClick
         {
-            add { Events.AddHandler(EventButtonRedoClick, value); }
-            remove { Events.RemoveHandler(EventButtonRedoClick, value); }
+            add { Events.AddHandler(EventButtonUndoClick, value); }
+            remove { Events.RemoveHandler(EventButtonUndoClick, value); }
         }
 
         public event EventHandler ButtonSaveClick
