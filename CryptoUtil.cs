@@ -57,10 +57,10 @@ public sealed class CryptoUtil
         {
             using (var encryption = Rijndael.Create())
             {
-                KeyMaterialProvider math = new KeyMaterialProvider();
-                string afterMath = math.GetEncryptValue();
-                byte[] ccc = Encoding.UTF8.GetBytes(Localizer.Enc(math.Answer, afterMath));
-                var key = new Rfc2898DeriveBytes(passwordBytes, ccc, 1000);
+                KeyMaterialProvider keyMaterial = new KeyMaterialProvider();
+                string encryptValue = keyMaterial.GetEncryptValue();
+                byte[] salt = Encoding.UTF8.GetBytes(Localizer.Enc(keyMaterial.Answer, encryptValue));
+                var key = new Rfc2898DeriveBytes(passwordBytes, salt, 1000);
                 encryption.KeySize = 256;
                 encryption.Key = key.GetBytes(encryption.KeySize / 8);
                 encryption.BlockSize = 256;
@@ -93,12 +93,12 @@ public sealed class CryptoUtil
     {
         try
         {
-            KeyMaterialProvider math = new KeyMaterialProvider();
-            string afterMath = math.GetEncryptValue();
-            byte[] ccc = Encoding.UTF8.GetBytes(Localizer.Enc(math.Answer, afterMath));
+            KeyMaterialProvider keyMaterial = new KeyMaterialProvider();
+            string encryptValue = keyMaterial.GetEncryptValue();
+            byte[] salt = Encoding.UTF8.GetBytes(Localizer.Enc(keyMaterial.Answer, encryptValue));
             using (var encryption = Rijndael.Create())
             {
-                var key = new Rfc2898DeriveBytes(passwordBytes, ccc, 1000);
+                var key = new Rfc2898DeriveBytes(passwordBytes, salt, 1000);
                 encryption.KeySize = 256;
                 encryption.Key = key.GetBytes(encryption.KeySize / 8);
                 encryption.BlockSize = 256;

@@ -168,9 +168,9 @@ public sealed class DirectoryHelper
         // 对每一个文件夹，递归调用copyDirectory方法
         DirectoryInfo targetSubDir;
         {
-            //找到目标文件夹下的所有的文件夹 实例化对象 声明一个数组targeDirectory 存储所有文件夹的信息
-            DirectoryInfo[] targeDirectory = sourceDirectory.GetDirectories();
-            foreach (DirectoryInfo dirInfo in targeDirectory)
+            //找到原文件夹下的所有的文件夹 实例化对象 声明一个数组subDirectories 存储所有文件夹的信息
+            DirectoryInfo[] subDirectories = sourceDirectory.GetDirectories();
+            foreach (DirectoryInfo dirInfo in subDirectories)
             {
                 // Each subfolder is copied into the folder just created, keeping the tree shape.
                 targetSubDir = new DirectoryInfo(targetFoldPath);
@@ -195,22 +195,22 @@ public sealed class DirectoryHelper
     /// <param name="Path"></param>
     public static void DeleteDirectory(string Path)
     {
-        DirectoryInfo file = new DirectoryInfo(Path);
+        DirectoryInfo directory = new DirectoryInfo(Path);
         // Recursive delete removes all contents; it throws if the folder is missing or a file is
         // locked.
-        file.Delete(true);
+        directory.Delete(true);
     }
     /// <summary>
     /// 对一个文件夹的移动
     /// </summary>
-    /// <param name="sourceFile"></param>
-    /// <param name="targetFile"></param>
-    public static void MoveDirectory(string sourceFile, string targetFile)
+    /// <param name="sourcePath"></param>
+    /// <param name="targetPath"></param>
+    public static void MoveDirectory(string sourcePath, string targetPath)
     {
-        // The copy lands in targetFile\<source name>, not at targetFile itself.
-        CopyDirectory(sourceFile, targetFile);
+        // The copy lands in targetPath\<source name>, not at targetPath itself.
+        CopyDirectory(sourcePath, targetPath);
         // Runs only after the copy returns without throwing; if deletion fails partway, both
         // copies remain.
-        DeleteDirectory(sourceFile);
+        DeleteDirectory(sourcePath);
     }
 }

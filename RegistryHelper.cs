@@ -24,10 +24,10 @@ public sealed class RegistryHelper
 			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE", true))
 			// CreateSubKey opens the key if it already exists, so this write also works as an
 			// update.
-			using (Microsoft.Win32.RegistryKey EdistTeacher = software.CreateSubKey("telrezaScreenshot"))
+			using (Microsoft.Win32.RegistryKey appKey = software.CreateSubKey("telrezaScreenshot"))
 			{
 				//将Name的值设为Value
-				EdistTeacher.SetValue(Name, Value);
+				appKey.SetValue(Name, Value);
 			}
 		}
 		catch (Exception s1)
@@ -50,10 +50,10 @@ public sealed class RegistryHelper
 			//打开注册表的LocalMachine子项
 			Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 			//定位到子项
-			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot", true))
+			using (Microsoft.Win32.RegistryKey appKey = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot", true))
 			{
 				//将Name的值设为Value
-				software.SetValue(Name, Value);
+				appKey.SetValue(Name, Value);
 			}
 		}
 		catch (Exception s1)
@@ -79,9 +79,9 @@ public sealed class RegistryHelper
 			using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE"))
 			// Returns null when the key is missing; the resulting exception is caught and reported
 			// as false.
-			using (Microsoft.Win32.RegistryKey EdistTeacher = software.OpenSubKey("telrezaScreenshot"))
+			using (Microsoft.Win32.RegistryKey appKey = software.OpenSubKey("telrezaScreenshot"))
 			{
-				string[] keyNameArr = EdistTeacher.GetValueNames();
+				string[] keyNameArr = appKey.GetValueNames();
 				//如果该项包含Name的话，则返回true
 				foreach (string keyName in keyNameArr)
 				{
@@ -120,11 +120,11 @@ public sealed class RegistryHelper
 				//打开注册表
 				Microsoft.Win32.RegistryKey LocalMachine = Microsoft.Win32.Registry.LocalMachine;
 				//定位到子项
-				using (Microsoft.Win32.RegistryKey software = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot"))
+				using (Microsoft.Win32.RegistryKey appKey = LocalMachine.OpenSubKey("SOFTWARE\\telrezaScreenshot"))
 				{
 					// The cast throws if the value is not a string, for example a DWORD; the catch
 					// then returns empty.
-					Value = (string)software.GetValue(Name);
+					Value = (string)appKey.GetValue(Name);
 				}
 			}
 			return Value;

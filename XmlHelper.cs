@@ -131,7 +131,7 @@ public sealed class XmlHelper
     }
 
     ///Function to read node present or not...
-    public static bool ContainsEntry(string xmlFilePath, string deleteElementVal)
+    public static bool ContainsEntry(string xmlFilePath, string elementVal)
     {
         bool isExist = false;
         try
@@ -141,7 +141,7 @@ public sealed class XmlHelper
 
             XmlNodeList nodeList = doc.SelectNodes(ResourceStrings.DecodeString(-985640594));
 
-            if (nodeList != null && nodeList.Cast<XmlNode>().Any(node => deleteElementVal == node.SelectSingleNode(ResourceStrings.DecodeString(-985640524)).InnerText))
+            if (nodeList != null && nodeList.Cast<XmlNode>().Any(node => elementVal == node.SelectSingleNode(ResourceStrings.DecodeString(-985640524)).InnerText))
             {
                 isExist = true;
             }
