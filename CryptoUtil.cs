@@ -273,8 +273,7 @@ public sealed class CryptoUtil
         if (inBytes < 1024)
         {
             // Display it in kilobytes
-            string toString = inBytes.ToString("0.0") + " KB";
-            return toString;
+            return inBytes.ToString("0.0") + " KB";
 
         }
 
@@ -284,8 +283,7 @@ public sealed class CryptoUtil
         if (inBytes < 1024)
         {
             // Display it in megabytes
-            string toString = inBytes.ToString("0.0") + " MB";
-            return toString;
+            return inBytes.ToString("0.0") + " MB";
 
         }
 
@@ -295,8 +293,7 @@ public sealed class CryptoUtil
         if (inBytes < 1024)
         {
             // Display it in gigabytes
-            string toString = inBytes.ToString("0.0") + " GB";
-            return toString;
+            return inBytes.ToString("0.0") + " GB";
 
         }
 
@@ -306,8 +303,7 @@ public sealed class CryptoUtil
         if (inBytes < 1024)
         {
             // Display it in terabytes
-            string toString = inBytes.ToString("0.0") + " TB";
-            return toString;
+            return inBytes.ToString("0.0") + " TB";
 
         }
 

@@ -794,8 +794,7 @@ namespace ScreenShotTools
             // This is float division, so equal X values give ±infinity and Atan then returns ±π/2.
             // Equal points give NaN rather than an exception.
             float b = (float)(p.Y - s.Y) / (float)(p.X - s.X);
-            float angle = (float)(Math.Atan(b));
-            return angle;
+            return (float)(Math.Atan(b));
         }
         /// <summary>
         /// 计数绘制的终止点
@@ -1237,7 +1236,6 @@ namespace ScreenShotTools
             // screen by shifting it, never by shrinking it. Worked on a 1920-wide screen:
             // (1900,10,100,50) becomes (1820,10,100,50). (50,50,-80,-20) becomes (-30,30,80,20)
             // and then (0,30,80,20).
-            Rectangle rect = Rectangle.Empty;
             // 修正绘制矩形区域的范围
             if (shouldChanged.Width < 0)
             {
@@ -1250,7 +1248,7 @@ namespace ScreenShotTools
                 shouldChanged.Height *= -1;
             }
             // 等于矩形的范围区域
-            rect = Normalize(new Rectangle(shouldChanged.X, shouldChanged.Y, shouldChanged.Width, shouldChanged.Height));
+            Rectangle rect = Normalize(shouldChanged);
             // 如果矩形框的低于0则矩形的位置从起始点开始绘制
             if (rect.Location.X < 0)
             {
@@ -1288,10 +1286,8 @@ namespace ScreenShotTools
             // Flips negative sizes like Fix and also forces width and height to at least 1, so a
             // plain click still gives a drawable rectangle. Worked: (100,100,-30,-20) becomes
             // (70,80,30,20), and (5,5,0,0) becomes (5,5,1,1).
-            int x = 0;
-            int y = 0;
-            x = Math.Min(rect.X, rect.Right);
-            y = Math.Min(rect.Y, rect.Bottom);
+            int x = Math.Min(rect.X, rect.Right);
+            int y = Math.Min(rect.Y, rect.Bottom);
             // 修正矩形的属性信息
             rect.X = x;
             rect.Y = y;
