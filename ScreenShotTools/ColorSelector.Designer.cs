@@ -35,7 +35,7 @@ namespace ScreenShotTools
         {
             this.pnlPenBrushes = new System.Windows.Forms.Panel();
             this.pnlFontSizeColor = new System.Windows.Forms.Panel();
-            this.pbPenBrushes = new System.Windows.Forms.PictureBox();
+            this.pbFontSize = new System.Windows.Forms.PictureBox();
             this.cmbFontSize = new System.Windows.Forms.ComboBox();
             this.pnlPenWidth = new System.Windows.Forms.Panel();
             this.pbPenWidth7 = new ScreenShotTools.WidthButton();
@@ -58,7 +58,7 @@ namespace ScreenShotTools
             this.pbxColorBlack = new BorderedControl();
             this.pnlPenBrushes.SuspendLayout();
             this.pnlFontSizeColor.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbFontSize)).BeginInit();
             this.pnlPenWidth.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -86,21 +86,21 @@ namespace ScreenShotTools
             // 
             // pnlFontSizeColor
             // 
-            this.pnlFontSizeColor.Controls.Add(this.pbPenBrushes);
+            this.pnlFontSizeColor.Controls.Add(this.pbFontSize);
             this.pnlFontSizeColor.Controls.Add(this.cmbFontSize);
             this.pnlFontSizeColor.Location = new System.Drawing.Point(1, 1);
             this.pnlFontSizeColor.Name = StringResources.GetString(1140441534);
             this.pnlFontSizeColor.Size = new System.Drawing.Size(79, 35);
             this.pnlFontSizeColor.TabIndex = 1;
             // 
-            // pbPenBrushes
+            // pbFontSize
             // 
-            this.pbPenBrushes.Image = ImageResources.GetFontSizeImage();
-            this.pbPenBrushes.Location = new System.Drawing.Point(2, 8);
-            this.pbPenBrushes.Name = StringResources.GetString(1140441486);
-            this.pbPenBrushes.Size = new System.Drawing.Size(17, 17);
-            this.pbPenBrushes.TabIndex = 2;
-            this.pbPenBrushes.TabStop = false;
+            this.pbFontSize.Image = ImageResources.GetFontSizeImage();
+            this.pbFontSize.Location = new System.Drawing.Point(2, 8);
+            this.pbFontSize.Name = StringResources.GetString(1140441486);
+            this.pbFontSize.Size = new System.Drawing.Size(17, 17);
+            this.pbFontSize.TabIndex = 2;
+            this.pbFontSize.TabStop = false;
             // 
             // cmbFontSize
             // 
@@ -325,7 +325,7 @@ namespace ScreenShotTools
             this.Size = new System.Drawing.Size(322, 37);
             this.pnlPenBrushes.ResumeLayout(false);
             this.pnlFontSizeColor.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pbPenBrushes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbFontSize)).EndInit();
             this.pnlPenWidth.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -350,7 +350,7 @@ namespace ScreenShotTools
         private BorderedControl pbxColorBlack;
         private Panel pnlFontSizeColor;
         private ComboBox cmbFontSize;
-        private PictureBox pbPenBrushes;
+        private PictureBox pbFontSize;
         private BorderedControl pbxNowFontColor;
         private Panel pnlPenWidth;
         private WidthButton pbPenWidth7;

@@ -18,7 +18,7 @@ namespace ScreenShotTools
         private static Icon crossCursor;
 
         /// <summary>
-        /// 绘图时的十字光标（ShotPane 每次鼠标移动都会取，只绘制一次）
+        /// 绘图时的十字光标（每个 ShotPane 窗口取一次，只绘制一次）
         /// </summary>
         public static Icon DrawCrossCursor()
         {
